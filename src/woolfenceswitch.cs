@@ -1,0 +1,58 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class WoolFenceSwitch : MonoBehaviour
+{
+    public AudioSource audioSource;
+    public AudioClip WellDone;
+    public Animator Fence;
+    public GameObject cameraOne, cameraTwo;
+    AudioListener cameraOneAudioLis, cameraTwoAudioLis;
+    /// <summary>
+    /// This is 0 while the switch is usable and 1 once the fence is open.
+    /// </summary>
+    int x;
+    public Animator KittyAnimator;
+    public LevelStateManager.LevelState state;
+
+    private LevelStateManager levelStateManager;
+
+    private void Awake()
+    {
+        levelStateManager = FindObjectOfType<LevelStateManager>();
+        // A fence opened on an earlier visit starts open, and the switch stays inert.
+        if (levelStateManager != null && levelStateManager.GetState(state) == 1)
+        {
+            Fence.SetBool("Open", true);
+            x = 1;
+        }
+    }
+
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.CompareTag("Player") && KittyAnimator.GetBool("BellyFlop") && x == 0)
+        {
+            StartCoroutine(OpenFence());
+        }
+    }
+
+    IEnumerator OpenFence()
+    {
+        cameraTwo.SetActive(true);
+        cameraOne.SetActive(false);
+        audioSource.PlayOneShot(WellDone, 1f);
+        Fence.SetBool("Open", true);
+
+        if (levelStateManager != null)
+        {
+            levelStateManager.SetState(state);
+        }
+
+        // Show the fence through the second camera for 5 seconds, then switch back.
+        yield return new WaitForSeconds(5);
+        cameraOne.SetActive(true);
+        cameraTwo.SetActive(false);
+        x = 1;
+    }
+}

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class IceRinkNonSlippy : MonoBehaviour
 {
-    public CharacterMotor CM;
+    public Movement CM;
 
 
     /// <summary>

@@ -3,7 +3,7 @@ using UnityEngine;
 public class IceRinkSlippy : MonoBehaviour
 {
 
-    public CharacterMotor CM;
+    public Movement CM;
 
     /// <summary>
     /// Only sets the ice flag. IceRinkNonSlippy clears it on exit.

@@ -55,8 +55,8 @@ public class hubsecret5pickup : MonoBehaviour
 
         FindObjectOfType<gamemanager>().AddHubSecret5(1);
 
-        // Without a PlayerHealth in the scene, the secret still counts but grants no health.
-        PlayerHealth player = FindObjectOfType<PlayerHealth>();
+        // Without a Health in the scene, the secret still counts but grants no health.
+        Health player = FindObjectOfType<Health>();
         if (player != null)
         {
             // Both values double, which keeps the ratio: 3 of 5 becomes 6 of 10.

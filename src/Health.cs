@@ -1,0 +1,57 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+/// <summary>
+/// The player's health, on "Kitty Controller". At 0 GameOver holds until the scene loads again,
+/// which brings a fresh player.
+/// </summary>
+public class Health : MonoBehaviour
+{
+    public int healthMax = 3;
+    public int currentHealth;
+    public bool GameOver;
+    public Slider healthBar;
+    public float restartDelay = 2f;
+
+    void Awake()
+    {
+        currentHealth = healthMax;
+        VisualUpdate();
+    }
+
+    public void Heal(int amount)
+    {
+        currentHealth += amount;
+        if (currentHealth > healthMax) currentHealth = healthMax;
+        VisualUpdate();
+    }
+
+    public void Damage(int amount)
+    {
+        currentHealth -= amount;
+        if (currentHealth < 0) currentHealth = 0;
+        VisualUpdate();
+        if (currentHealth == 0 && !GameOver)
+        {
+            GameOver = true;
+            StartCoroutine(Restart());
+        }
+    }
+
+    IEnumerator Restart()
+    {
+        // boatResetifDead keeps the boats pinned while GameOver holds.
+        yield return new WaitForSeconds(restartDelay);
+        SceneManager.LoadScene(SceneManager.GetActiveScene().name);
+    }
+
+    public void VisualUpdate()
+    {
+        // Skipped while the bar is unassigned, as gamemanager skips its labels.
+        if (healthBar == null) return;
+        healthBar.maxValue = healthMax;
+        healthBar.value = currentHealth;
+    }
+}

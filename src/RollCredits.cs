@@ -21,6 +21,7 @@ public class RollCredits : MonoBehaviour
         // The save key depends on the object name, so objects with the same name share one saved
         // state.
         yarnID = "WB_Yarn_" + gameObject.name;
+        BlackFade = GameObject.FindGameObjectWithTag("BlackFade").GetComponent<Animator>();
         if (PlayerPrefs.GetInt(yarnID, 0) == 1)
             {
                 gameObject.SetActive(false);
@@ -38,7 +39,6 @@ public class RollCredits : MonoBehaviour
         Instantiate(pickupEffect, transform.position, transform.rotation);
         GameObject.Find("Sound Handler").GetComponent<AudioSource>().clip = sfx;
         GameObject.Find("Sound Handler").GetComponent<AudioSource>().Play();
-        // BlackFade is never assigned in this class, so the fade runs only if it is set elsewhere.
         if (BlackFade != null)
         {
             BlackFade.SetBool("UIFadeFull", true);

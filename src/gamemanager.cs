@@ -229,10 +229,10 @@ public class gamemanager : MonoBehaviour
         keyText = GameObject.Find("Key Text")?.GetComponent<Text>();
         eggText = GameObject.Find("Egg Text")?.GetComponent<Text>();
 
-        // 2. Synchronize all the world variables to point to the newly found text
+        // 2. Synchronize all the world, hub and boss variables to point to the newly found text
         W1fishText = fishText; W2fishText = fishText; W3fishText = fishText; W4fishText = fishText; W5fishText = fishText;
-        W1yarnText = yarnText; W2yarnText = yarnText; W3yarnText = yarnText; W4yarnText = yarnText; W5yarnText = yarnText;
-        W1sparklyText = sparklyText; W2sparklyText = sparklyText; W3sparklyText = sparklyText; W4sparklyText = sparklyText; W5sparklyText = sparklyText;
+        W1yarnText = yarnText; W2yarnText = yarnText; W3yarnText = yarnText; W4yarnText = yarnText; W5yarnText = yarnText; HyarnText = yarnText; ByarnText = yarnText;
+        W1sparklyText = sparklyText; W2sparklyText = sparklyText; W3sparklyText = sparklyText; W4sparklyText = sparklyText; W5sparklyText = sparklyText; HsparklyText = sparklyText;
 
         // 3. Instantly update the new scene's text to show the current save data!
         if (catText != null) catText.text = currentCat.ToString();

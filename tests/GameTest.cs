@@ -42,6 +42,36 @@ public abstract class GameTest
 
     protected static object Get(object target, string field) => target.GetType().GetField(field, Fields).GetValue(target);
 
+    // Fills every unset inspector field of an engine type with a new object named after the field,
+    // as a scene would. GameObjects start inactive.
+    protected static T Wire<T>(T component) where T : Component
+    {
+        foreach (FieldInfo f in component.GetType().GetFields(Fields))
+        {
+            if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+            if (f.GetValue(component) is UnityEngine.Object o && o) continue;
+            Type t = f.FieldType;
+            object value =
+                t == typeof(GameObject) ? Hidden(f.Name) :
+                t == typeof(AudioClip) ? new AudioClip { name = f.Name } :
+                t == typeof(Material) ? new Material { name = f.Name } :
+                t == typeof(Transform) ? new GameObject(f.Name).transform :
+                t.IsSubclassOf(typeof(Component)) && !t.IsSubclassOf(typeof(MonoBehaviour)) || t == typeof(Text)
+                    ? Thing(f.Name).AddComponent(t) : null;
+            if (value != null) f.SetValue(component, value);
+        }
+        return component;
+    }
+
+    static GameObject Hidden(string name)
+    {
+        GameObject go = Thing(name);
+        go.SetActive(false);
+        return go;
+    }
+
+    protected static T Wired<T>(string name = null, string tag = "Untagged") where T : Component => Wire(Make<T>(name, tag));
+
     // gamemanager, LevelStateManager and the Sound Handler, as the hub holds them.
     protected static void Core()
     {

@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+// Job 12: conversations, and job 13: conversations that give or unlock.
+public class TalkTests : GameTest
+{
+    static T Npc<T>(string scene = "Hub", Action<T> wire = null) where T : MonoBehaviour
+    {
+        T npc = null;
+        Scene(scene, () =>
+        {
+            Core(); Player();
+            npc = Wired<T>("NPC");
+            // Some look their AudioSource up on their own object each frame.
+            Set(npc, "audioSource", npc.gameObject.AddComponent<AudioSource>());
+            wire?.Invoke(npc);
+        });
+        Host.Frame();
+        return npc;
+    }
+
+    static List<GameObject> Boxes(object npc) => npc.GetType().GetFields()
+        .Where(f => f.FieldType == typeof(GameObject) && f.Name.StartsWith("dialogBox") && char.IsDigit(f.Name[^1]))
+        .OrderBy(f => int.Parse(new string(f.Name.Where(char.IsDigit).ToArray())))
+        .Select(f => (GameObject)f.GetValue(npc)).ToList();
+
+    static void Say(KeyCode key, float wait = 1.1f)
+    {
+        Host.Press(key);
+        Host.Frame();
+        Host.Run(wait);
+    }
+
+    // In range, each press shows the next box with its clip; leaving hides the boxes and keeps
+    // the step; the prompt shows in range before the talk and hides on leaving.
+    static void Talk<T>(KeyCode key = KeyCode.Y, float wait = 1.1f) where T : MonoBehaviour
+    {
+        Host.Reset();
+        T npc = Npc<T>();
+        string name = typeof(T).Name;
+        List<GameObject> boxes = Boxes(npc);
+        AudioSource audio = npc.GetComponent<AudioSource>();
+        GameObject prompt = (GameObject)Get(npc, "buttonPrompt");
+        Say(key);
+        Assert.False(boxes[0].activeSelf, name);
+        Host.TriggerEnter(Kitty, npc.gameObject);
+        Host.Frame();
+        Assert.True(prompt.activeSelf, name);
+        for (int step = 0; step < boxes.Count; step++)
+        {
+            int clips = audio.playedOneShots.Count;
+            Say(key, wait);
+            Assert.True(boxes[step].activeSelf, name + " box " + (step + 1));
+            Assert.True(boxes.Where((b, i) => i != step).All(b => !b.activeSelf), name + " box " + (step + 1));
+            Assert.Equal(clips + 1, audio.playedOneShots.Count);
+            if (step == 0)
+            {
+                Host.TriggerExit(Kitty, npc.gameObject);
+                Host.Frame();
+                Assert.False(prompt.activeSelf || boxes[0].activeSelf, name);
+                Say(key);
+                Assert.False(boxes[1 % boxes.Count].activeSelf, name);
+                Host.TriggerEnter(Kitty, npc.gameObject);
+            }
+        }
+        Say(key, wait);
+        Assert.True(boxes.All(b => !b.activeSelf), name + " closes");
+    }
+
+    [Fact]
+    public void APenguinTalksOneStepAPressAndIgnoresPressesDuringAStep()
+    {
+        penguin npc = Npc<penguin>();
+        Host.TriggerEnter(Kitty, npc.gameObject);
+        Host.Press(KeyCode.Y);
+        Host.Frame();
+        Assert.True(npc.dialogBox1.activeSelf && npc.buttonPrompt.activeSelf);
+        Assert.Equal(new[] { npc.leilaTalk1 }, npc.audioSource.playedOneShots);
+        Host.Run(0.5f);
+        Say(KeyCode.KeypadEnter, 0.6f);
+        Assert.True(npc.dialogBox1.activeSelf && !npc.dialogBox2.activeSelf);
+        Say(KeyCode.Y);
+        Assert.True(npc.dialogBox2.activeSelf && !npc.dialogBox1.activeSelf);
+        Assert.Equal(new[] { npc.leilaTalk1, npc.NPCTalk1 }, npc.audioSource.playedOneShots);
+        Say(KeyCode.Y);
+        Assert.False(npc.dialogBox2.activeSelf || npc.buttonPrompt.activeSelf);
+        Say(KeyCode.Y);
+        Assert.Equal(2, npc.audioSource.playedOneShots.Count);
+    }
+
+    [Fact]
+    public void EveryConversationShowsItsBoxesInTurn()
+    {
+        Talk<penguin>(); Talk<Penguin>(); Talk<PenguinSmall>(); Talk<blobMan>(); Talk<beardedVulture>();
+        Talk<clive>(); Talk<Clive>(); Talk<camel>(); Talk<llama>(); Talk<seagull>(); Talk<Seagull>();
+        Talk<seal>(); Talk<Seal>(); Talk<treeShrew>(); Talk<Tortoise>(); Talk<Goose>(); Talk<Caterpillar>();
+        Talk<eskimo>(); Talk<EskimoGuy>(); Talk<Squeaks>(KeyCode.KeypadEnter); Talk<SqueaksForest>();
+        Talk<squeaksAnnabelle>(); Talk<squeaksFreezyWhiskersPeak>(); Talk<squeaksKittyboroughVillage>();
+        Talk<squeaksScaryWorld>();
+    }
+}

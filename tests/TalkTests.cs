@@ -103,4 +103,95 @@ public class TalkTests : GameTest
         Talk<squeaksAnnabelle>(); Talk<squeaksFreezyWhiskersPeak>(); Talk<squeaksKittyboroughVillage>();
         Talk<squeaksScaryWorld>();
     }
+
+    static void Presses(int count, KeyCode key = KeyCode.Y)
+    {
+        for (int n = 0; n < count; n++) Say(key, 3.1f);
+    }
+
+    [Fact]
+    public void SqueaksUnlockRunningAndTheBellyFlopAndTheCamelGives()
+    {
+        SqueaksBeach beach = Npc<SqueaksBeach>("Beach World");
+        Host.TriggerEnter(Kitty, beach.gameObject);
+        Presses(2);
+        Assert.Equal(0, GM.AbletoRun);
+        Presses(1);
+        Assert.Equal((1, 1), (GM.AbletoRun, PlayerPrefs.GetInt("AbletoRun")));
+
+        SqueaksIWP iwp = Npc<SqueaksIWP>();
+        Host.TriggerEnter(Kitty, iwp.gameObject);
+        Presses(3);
+        Assert.Equal(0, GM.AbletoBellyFlop);
+        Presses(1);
+        Assert.Equal((1, 1), (GM.AbletoBellyFlop, PlayerPrefs.GetInt("AbletoBellyFlop")));
+        Presses(2);
+        Assert.True(iwp.dialogBox6.activeSelf);
+        Say(KeyCode.Y, 0.5f);
+        Assert.True(iwp.CameraTwo.activeSelf && iwp.dialogBox7.activeSelf);
+        Host.Run(3f);
+        Assert.True(iwp.CameraOne.activeSelf && !iwp.CameraTwo.activeSelf);
+        Presses(1);
+        Assert.False(iwp.dialogBox7.activeSelf);
+
+        tentCamel camel = Npc<tentCamel>("Beach World");
+        Host.TriggerEnter(Kitty, camel.gameObject);
+        Presses(3);
+        Assert.False(camel.SparklyUIAnimation.GetBool("CamelGive"));
+        Presses(1);
+        Assert.True(camel.SparklyUIAnimation.GetBool("CamelGive") && camel.dialogBox4.activeSelf);
+    }
+
+    // The first talk runs out, the second waits for the count, then gives.
+    [Fact]
+    public void SecondTalksOpenOnlyAtTheirCount()
+    {
+        Ginger ginger = Gated<Ginger>(8, g => g.dialogBoxDone1, () => GM.AddCat(2), () => GM.AddCat(1));
+        Presses(1);
+        Assert.True(ginger.GingerGive.GetBool("GingerGive"));
+
+        Octopus octopus = Gated<Octopus>(8, o => o.dialogBoxDone1, () => GM.AddCream(4), () => GM.AddCream(1));
+        Presses(2);
+        Assert.True(octopus.dialogBoxDone3.activeSelf);
+
+        Flamingo flamingo = Gated<Flamingo>(8, f => f.dialogBoxDone1, () => GM.AddAlgae(5), () => GM.AddAlgae(1));
+        Presses(1);
+        Assert.True(flamingo.FlamingoGive.GetBool("FlamingoGive"));
+
+        EskimoGirl girl = Gated<EskimoGirl>(7, e => e.dialogBoxDone1, () => GM.AddCoin(3), () => GM.AddCoin(1), KeyCode.JoystickButton0);
+        girl.GlassCabinet.SetActive(true);
+        Presses(2);
+        Assert.False(girl.GlassCabinet.activeSelf);
+        Assert.Equal(girl.Shatter, girl.audioSource.playedOneShots[^1]);
+        Presses(2);
+        Assert.False(girl.dialogBoxDoneCollected1.activeSelf);
+        UnityEngine.Object.Destroy(girl.WooltoCollect);
+        Presses(1);
+        Assert.True(girl.dialogBoxDoneCollected1.activeSelf);
+
+        TreeShrew shrew = Gated<TreeShrew>(9, t => t.dialogBoxDone1, () => GM.AddChilli(6), () => GM.AddChilli(1), KeyCode.KeypadEnter);
+        Presses(1, KeyCode.KeypadEnter);
+        Assert.Equal(0, GM.currentKey);
+        Say(KeyCode.KeypadEnter, 0.5f);
+        Say(KeyCode.KeypadEnter, 0.5f);
+        Assert.Equal(1, GM.currentKey);
+        Assert.True(shrew.KeyUIAnimation.GetBool("FadeIn") || shrew.dialogBoxDone3.activeSelf);
+        Presses(6, KeyCode.KeypadEnter);
+        Assert.Equal(1, GM.currentKey);
+        Assert.True(shrew.TreeShrewGive.GetBool("TreeShrewGive"));
+    }
+
+    static T Gated<T>(int firstTalk, Func<T, GameObject> doneBox, Action tooFew, Action enough, KeyCode key = KeyCode.Y) where T : MonoBehaviour
+    {
+        Host.Reset();
+        T npc = Npc<T>("Fire World");
+        Host.TriggerEnter(Kitty, npc.gameObject);
+        tooFew();
+        Presses(firstTalk, key);
+        Assert.False(doneBox(npc).activeSelf, typeof(T).Name);
+        enough();
+        Presses(1, key);
+        Assert.True(doneBox(npc).activeSelf, typeof(T).Name);
+        return npc;
+    }
 }

@@ -143,6 +143,7 @@ public class GateTests : GameTest
     [Fact]
     public void BellyFlopSwitchesWorkOnlyForABellyFlopAndComeBackOpenOnLoad()
     {
+        Saved<GateBoolOpen>(s => Open(s.objectAni));
         Saved<GateBoolOpenandCloseBellyFlop>(s => Open(s.objectAni));
         Saved<LightButton>(s => s.light0.activeSelf && s.light8.activeSelf);
         Saved<LightButtonColour>(s => s.light0.activeSelf && s.light3.activeSelf);

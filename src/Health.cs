@@ -13,7 +13,6 @@ public class Health : MonoBehaviour
     public int currentHealth;
     public bool GameOver;
     public Slider healthBar;
-    public float restartDelay = 2f;
 
     void Awake()
     {
@@ -43,7 +42,7 @@ public class Health : MonoBehaviour
     IEnumerator Restart()
     {
         // boatResetifDead keeps the boats pinned while GameOver holds.
-        yield return new WaitForSeconds(restartDelay);
+        yield return new WaitForSeconds(2f);
         SceneManager.LoadScene(SceneManager.GetActiveScene().name);
     }
 

@@ -41,8 +41,6 @@ namespace UnityEngine
     {
         internal Collision(GameObject other) { gameObject = other; }
         public GameObject gameObject { get; }
-        public Transform transform => gameObject.transform;
-        public Collider collider => gameObject.GetComponent<Collider>();
     }
 
     public class Material : Object

@@ -76,11 +76,11 @@ public class SceneryTests : GameTest
         Assert.Equal(new Vector3(3, 20, 4), top.transform.position);
         Assert.InRange(top.transform.eulerAngles.x, 89.9f, 90.1f);
         Assert.Equal(new Vector3(3, 5, 4), shed.transform.position);
-        Assert.True(Vector3.Distance(follow.transform.position, new Vector3(3, 2, -2)) < 0.01f);
-        Assert.InRange(Vector3.Distance(cam.transform.position, Kitty.transform.position), 9.99f, 10.01f);
+        Assert.True((follow.transform.position - new Vector3(3, 2, -2)).magnitude < 0.01f);
+        Assert.InRange((cam.transform.position - Kitty.transform.position).magnitude, 9.99f, 10.01f);
         Host.SetMousePosition(new Vector3(960, 0, 0));
         Host.Frame();
-        Assert.InRange(Vector3.Distance(cam.transform.position, Kitty.transform.position), 9.99f, 10.01f);
+        Assert.InRange((cam.transform.position - Kitty.transform.position).magnitude, 9.99f, 10.01f);
         Assert.InRange(cam.transform.eulerAngles.y, 89.9f, 90.1f);
     }
 
@@ -152,7 +152,7 @@ public class SceneryTests : GameTest
         Assert.False(kitty.GetBool("Shrink"));
 
         Touch(Kitty, belt.gameObject);
-        Assert.True(Vector3.Distance(belt.m_Rigidbody.velocity, new Vector3(10, 0, 0)) < 0.01f);
+        Assert.True((belt.m_Rigidbody.velocity - new Vector3(10, 0, 0)).magnitude < 0.01f);
 
         Touch(Kitty, teleport.gameObject);
         Assert.Equal(new Vector3(0, 10, 0), Kitty.transform.position);

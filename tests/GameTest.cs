@@ -29,7 +29,6 @@ public abstract class GameTest
     }
 
     protected static GameObject Thing(string name = "Thing", string tag = "Untagged") => Make<Transform>(name, tag).gameObject;
-    protected static Animator Anim(string name = "Animator") => Make<Animator>(name);
     protected static AudioSource Audio(string name = "Audio") => Make<AudioSource>(name);
     protected static Text Label(string name) => Make<Text>(name);
 

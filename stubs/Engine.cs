@@ -23,8 +23,17 @@ namespace UnityEngine
         internal static double time;
         static string sceneToLoad;
         const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+        static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
+        // Looked up once per type, since every frame sends the same messages again.
         internal static MethodInfo FindMethod(Type type, string name, int parameters)
+        {
+            if (!methods.TryGetValue((type, name, parameters), out MethodInfo found))
+                methods[(type, name, parameters)] = found = Lookup(type, name, parameters);
+            return found;
+        }
+
+        static MethodInfo Lookup(Type type, string name, int parameters)
         {
             for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
             {

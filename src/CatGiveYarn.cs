@@ -12,6 +12,7 @@ public class CatGiveYarn : MonoBehaviour
 
     void Start()
     {
+        gm = gamemanager.Instance;
         // The yarn starts hidden. Update never hides it again, so once shown it stays visible.
         yarnrend.enabled = false;
         yarnrend2.enabled = false;

@@ -90,6 +90,7 @@ public class Flamingo : MonoBehaviour
             {
                 StartCoroutine("ConversationDone");
             }
+        }
 
         if (!playerInRange)
         {
@@ -97,7 +98,6 @@ public class Flamingo : MonoBehaviour
             buttonPromptKeyboard.SetActive(false);
             dialogBoxDone1.SetActive(false);
             dialogBoxDone2.SetActive(false);
-        }
         }
 
     }

@@ -30,6 +30,8 @@ public class RollCredits : MonoBehaviour
 
     void OnTriggerEnter(Collider other){
         if (other.CompareTag("Player")){
+            PlayerPrefs.SetInt(yarnID, 1);
+            PlayerPrefs.Save();
             StartCoroutine(CreditsRoll());
         }
     }

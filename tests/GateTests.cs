@@ -82,6 +82,12 @@ public class GateTests : GameTest
         Host.Frame();
         Assert.False(kittenRenderer.enabled);
         Assert.True(yarn.yarnrend.enabled);
+
+        // Reached from another scene, its own manager is the duplicate that destroys itself.
+        GM.AddCat(3);
+        Scene("Beach World", () => { yarn = Wired<CatGiveYarn>("Cat"); yarn.gm = Make<gamemanager>("Game Manager"); });
+        Host.Frame();
+        Assert.True(yarn.yarnrend.enabled && yarn.yarnrend2.enabled);
     }
 
     [Fact]

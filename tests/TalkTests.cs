@@ -156,7 +156,10 @@ public class TalkTests : GameTest
 
         Flamingo flamingo = Gated<Flamingo>(8, f => f.dialogBoxDone1, () => GM.AddAlgae(5), () => GM.AddAlgae(1));
         Presses(1);
-        Assert.True(flamingo.FlamingoGive.GetBool("FlamingoGive"));
+        Assert.True(flamingo.FlamingoGive.GetBool("FlamingoGive") && flamingo.dialogBoxDone2.activeSelf);
+        Host.TriggerExit(Kitty, flamingo.gameObject);
+        Host.Frame();
+        Assert.False(flamingo.dialogBoxDone2.activeSelf);
 
         EskimoGirl girl = Gated<EskimoGirl>(7, e => e.dialogBoxDone1, () => GM.AddCoin(3), () => GM.AddCoin(1), KeyCode.JoystickButton0);
         girl.GlassCabinet.SetActive(true);

@@ -87,11 +87,13 @@ public class TravelTests : GameTest
         Host.Run(0.2f, 0.1f);
         Assert.Equal("Menu", ActiveScene);
 
+        RollCredits bossYarn = null;
         Scene("Boss World", () =>
         {
             Core(); Player(); Label("Yarn Text");
             Make<Animator>("Black Fade", "BlackFade");
-            Wired<RollCredits>("Boss Yarn").levelToLoad = "Credits";
+            bossYarn = Wired<RollCredits>("Boss Yarn");
+            bossYarn.levelToLoad = "Credits";
         });
         Host.Frame();
         Touch(Kitty, GameObject.Find("Boss Yarn"));
@@ -100,6 +102,12 @@ public class TravelTests : GameTest
         Assert.Equal("1", GameObject.Find("Yarn Text").GetComponent<UnityEngine.UI.Text>().text);
         Host.Run(1f);
         Assert.Equal("Credits", ActiveScene);
+
+        SceneManager.LoadScene("Boss World");
+        Host.Frame();
+        Assert.False(bossYarn.gameObject.activeSelf);
+        Touch(Kitty, bossYarn.gameObject);
+        Assert.Equal(1, GM.BYarn);
     }
 
     static CarController Car()

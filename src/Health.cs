@@ -20,6 +20,16 @@ public class Health : MonoBehaviour
         VisualUpdate();
     }
 
+    void Start()
+    {
+        // Bowls raise the maximum by 1 (2 once hub secret 5 is held) and hub secret 5 doubles it,
+        // so the saved counts give the same maximum in any order.
+        gamemanager gm = gamemanager.Instance;
+        healthMax = (healthMax + gm.currentBowl) * (gm.hubs5pickedup == 1 ? 2 : 1);
+        currentHealth = healthMax;
+        VisualUpdate();
+    }
+
     public void Heal(int amount)
     {
         currentHealth += amount;

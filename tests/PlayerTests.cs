@@ -18,6 +18,7 @@ public class PlayerTests : GameTest
             Wired<IncreaseHealth>("Bowl");
             Wired<IncreaseHealthKP>("Bowl KP");
             Wired<IncreaseHealth>("Secret Bowl");
+            Wired<hubsecret5pickup>("Secret 5");
         });
         Host.Frame();
         KittyHealth.Damage(2);
@@ -35,14 +36,15 @@ public class PlayerTests : GameTest
         Assert.False(kp.dialogBox.activeSelf);
 
         // With hub secret 5 held a bowl raises it by 2.
-        GM.AddHubSecret5(1);
+        Touch(Kitty, GameObject.Find("Secret 5"));
         Touch(Kitty, GameObject.Find("Secret Bowl"));
-        Assert.Equal((7, 7), (KittyHealth.healthMax, KittyHealth.currentHealth));
+        Assert.Equal((12, 12), (KittyHealth.healthMax, KittyHealth.currentHealth));
 
-        // A collected bowl is gone on the next load.
-        Scene("Hub", () => { Core(); Player(); Wired<IncreaseHealth>("Bowl"); });
+        // A collected bowl is gone on the next load, and the new player starts at the raised maximum.
+        Scene("Hub", () => { Core(); Player(); KittyHealthBar(); Wired<IncreaseHealth>("Bowl"); });
         Host.Frame();
         Assert.Null(GameObject.Find("Bowl"));
+        Assert.Equal((12, 12, 12f), (KittyHealth.healthMax, KittyHealth.currentHealth, KittyHealth.healthBar.maxValue));
     }
 
     [Fact]

@@ -14,13 +14,20 @@ public class CameraFollowTest : MonoBehaviour {
     public float maxAngle = 80f;
 
     private float currentAngle;
+    private Vector3 followPosition;
+
+    void Start() {
+        followPosition = transform.position;
+    }
 
     void LateUpdate() {
         // Position
         Vector3 targetPosition = target.position + offset;
         // The step scales with frame time. With smoothing 5 at 60 fps, t is about 0.08, so the
-        // camera closes 8% of the remaining gap each frame.
-        Vector3 lerpedPosition = Vector3.Lerp(transform.position, targetPosition, smoothing * Time.deltaTime);
+        // camera closes 8% of the remaining gap each frame. It eases from the unswung position, so
+        // the swing below is applied once and does not add up frame after frame.
+        Vector3 lerpedPosition = Vector3.Lerp(followPosition, targetPosition, smoothing * Time.deltaTime);
+        followPosition = lerpedPosition;
         transform.position = lerpedPosition;
 
         // Looks at the target

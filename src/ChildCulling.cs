@@ -12,25 +12,26 @@ public class ChildCulling : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        // While a delay is running, other enter or exit events are ignored. Leaving within a
-        // second of entering therefore does not hide the room.
-        if (!collisionCheckInProgress && other.CompareTag("Player"))
+        // A newer enter or exit replaces the one still waiting, so the last one decides.
+        if (other.CompareTag("Player"))
         {
+            if (collisionCheckInProgress) StopAllCoroutines();
             StartCoroutine(DelayedCollisionCheck());
         }
     }
 
     void OnTriggerExit(Collider other)
     {
-        if (!collisionCheckInProgress && other.CompareTag("Player"))
+        if (other.CompareTag("Player"))
         {
+            if (collisionCheckInProgress) StopAllCoroutines();
             // Start a coroutine for delayed collision check
             StartCoroutine(DelayedCollisionCheckDisable());
         }
     }
 
     /// <summary>
-    /// The flag is cleared only after SetActive, so the guarded window lasts the full second.
+    /// The flag is cleared only after SetActive, so it marks a check still waiting.
     /// </summary>
     IEnumerator DelayedCollisionCheck()
     {

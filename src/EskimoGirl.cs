@@ -52,8 +52,8 @@ public class EskimoGirl : MonoBehaviour
             buttonPromptKeyboard.SetActive(false);
         }
 
-        // StartCoroutine runs up to the first wait at once. Step 6 reaches 7 with no wait, so with
-        // 4 coins the check below starts ConversationDone on that same press.
+        // StartCoroutine runs up to the first wait at once. Step 6 waits after reaching 7, so with
+        // 4 coins ConversationDone still needs a press of its own.
         if (playerInRange && i <= 6 && CurrentlyTalking == false)
         {
             if (Input.GetKeyDown(KeyCode.Y) || Input.GetKeyDown(KeyCode.JoystickButton0))
@@ -81,8 +81,8 @@ public class EskimoGirl : MonoBehaviour
             dialogBoxDoneCollected2.SetActive(false);
         }
 
-        // Likewise, step 10 reaches 11 without waiting, so if the wool is gone the last check
-        // starts ConversationDoneCollected on that same press.
+        // Likewise, step 10 waits after reaching 11, so with the wool gone
+        // ConversationDoneCollected still needs a press of its own.
         if (playerInRange && i >= 7 && i <= 10 && gm.currentCoin >= 4 && CurrentlyTalking == false)
         {
             if (Input.GetKeyDown(KeyCode.Y) || Input.GetKeyDown(KeyCode.JoystickButton0))
@@ -189,10 +189,10 @@ public class EskimoGirl : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Y) || Input.GetKeyDown(KeyCode.JoystickButton0)) { if (i == 6)
             {
                 CurrentlyTalking = true;
-                // Closes box 5 with no wait. The next stage stays locked until gm.currentCoin is
-                // at least 4.
+                // Closes box 5. The next stage stays locked until gm.currentCoin is at least 4.
                 dialogBox5.SetActive(false);
                 i++;
+                yield return new WaitForSeconds(1f);
                 CurrentlyTalking = false;
             }
         }
@@ -253,6 +253,7 @@ public class EskimoGirl : MonoBehaviour
                 CurrentlyTalking = true;
                 i++;
                 dialogBoxDone3.SetActive(false);
+                yield return new WaitForSeconds(1f);
                 CurrentlyTalking = false;
             }
         }

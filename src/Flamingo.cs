@@ -211,13 +211,14 @@ public class Flamingo : MonoBehaviour
 
         if (Input.GetKeyDown(KeyCode.Y) || Input.GetKeyDown(KeyCode.JoystickButton3)) // Empty dialogue to increase i
         {
-            // This step has no yield. It closes the last box and moves i to 8, the first reward
-            // step.
+            // It closes the last box and moves i to 8, the first reward step. The wait keeps this
+            // press from also starting the reward talk.
             if (i == 7)
             {
             CurrentlyTalking = true;
             dialogBox6.SetActive(false);
             i++;
+            yield return new WaitForSeconds(1f);
             CurrentlyTalking = false;
             }
         }

@@ -35,7 +35,7 @@ public class GateBoolOpen : MonoBehaviour
     {
         // Opens only for the Player while the BellyFlop bool on the Kitty animator is set and the
         // state is still 0.
-        if (other.CompareTag("Player") && KittyAnimator.GetBool("BellyFlop") && levelStateManager.GetState(state) == 0)
+        if (other.CompareTag("Player") && KittyAnimator.GetBool("BellyFlop") && (levelStateManager == null || levelStateManager.GetState(state) == 0))
         {
             StartCoroutine (Open());
         } 
@@ -55,7 +55,7 @@ public class GateBoolOpen : MonoBehaviour
         }
         objectAni.SetBool("IsOpen", true);
         // The state is saved as the open animation starts.
-        levelStateManager.SetState(state);
+        if (levelStateManager != null) levelStateManager.SetState(state);
         yield return new WaitForSeconds(afterAniTime);
         cameraOne.SetActive(true);
         cameraTwo.SetActive(false);

@@ -37,7 +37,7 @@ public class GateBoolOpenandCloseBellyFlop : MonoBehaviour
         // while a cutaway runs.
         if (other.CompareTag("Player") && !currentlyAnimating
             && KittyAnimator.GetBool("BellyFlop")
-            && levelStateManager.GetState(state) == 0)
+            && (levelStateManager == null || levelStateManager.GetState(state) == 0))
         {
             // Set before the coroutine starts so repeat triggers during the cutaway are ignored.
             currentlyAnimating = true;
@@ -58,7 +58,7 @@ public class GateBoolOpenandCloseBellyFlop : MonoBehaviour
         }
         objectAni.SetBool("IsOpen", true);
 
-        levelStateManager.SetState(state);
+        if (levelStateManager != null) levelStateManager.SetState(state);
 
         yield return new WaitForSeconds(afterAniTime);
         cameraOne.SetActive(true);

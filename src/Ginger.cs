@@ -179,12 +179,12 @@ public class Ginger : MonoBehaviour
         {
             if (i == 6)
             {
-                // Step 6 has no wait, so in the same frame Update may see i at 7 and start
-                // ConversationDone. When three cats are already collected, that one press also
-                // opens the second talk.
+                // The wait keeps Update from starting ConversationDone on this same press when
+                // three cats are already collected.
                 CurrentlyTalking = true;
                 dialogBox5.SetActive(false);
                 i++;
+                yield return new WaitForSeconds(1f);
                 CurrentlyTalking = false;
             }
         }

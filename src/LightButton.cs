@@ -53,7 +53,7 @@ public class LightButton : MonoBehaviour
     {
         // The state reads 1 only after SetState, two seconds into the coroutine. A second flop
         // within that window starts another cut, and once keeps the sound from repeating.
-        if (other.CompareTag("Player") && KittyAnimator.GetBool("BellyFlop") == true && levelStateManager.GetState(state) == 0)
+        if (other.CompareTag("Player") && KittyAnimator.GetBool("BellyFlop") == true && (levelStateManager == null || levelStateManager.GetState(state) == 0))
         {
 
 			StartCoroutine(LightYellow());
@@ -89,7 +89,7 @@ public class LightButton : MonoBehaviour
 			}
 
             // SetState saves at once, so both later triggers and reloads see the button as done.
-            levelStateManager.SetState(state);
+            if (levelStateManager != null) levelStateManager.SetState(state);
 
         // The cut lasts 2 s before the lamps light plus 2 s after, 4 s in total.
         yield return new WaitForSeconds(2);

@@ -42,7 +42,7 @@ public class LightButtonColour : MonoBehaviour
     {
         // The state becomes 1 only two seconds into the coroutine. A repeat flop before then
         // starts a second cut, and only the first one plays sound.
-        if (other.CompareTag("Player") && KittyAnimator.GetBool("BellyFlop") == true && levelStateManager.GetState(state) == 0)
+        if (other.CompareTag("Player") && KittyAnimator.GetBool("BellyFlop") == true && (levelStateManager == null || levelStateManager.GetState(state) == 0))
         {
            StartCoroutine(Camera());
 
@@ -74,7 +74,7 @@ public class LightButtonColour : MonoBehaviour
         light2.SetActive(true);
         light3.SetActive(true);
 
-        levelStateManager.SetState(state);
+        if (levelStateManager != null) levelStateManager.SetState(state);
 
         yield return new WaitForSeconds(2);
 

@@ -104,9 +104,9 @@ public class Octopus : MonoBehaviour
             buttonPromptKeyboard.SetActive(false);
         }
 
-        // Parsed as (in range and step 1) or (step 7 with 5 or more cream). It runs after the
-        // hiding blocks, so when true it shows the prompt this frame.
-        if (playerInRange && i == 1 || i == 7 && gm.currentCream >= 5)
+        // In range, at step 1 or at step 7 with 5 or more cream. It runs after the hiding blocks,
+        // so when true it shows the prompt this frame.
+        if (playerInRange && (i == 1 || i == 7 && gm.currentCream >= 5))
         {
             buttonPrompt.SetActive(true);
         }
@@ -217,7 +217,7 @@ public class Octopus : MonoBehaviour
 
                 dialogBox3.SetActive(false);
                 dialogBox4.SetActive(true);
-                audioSource.PlayOneShot(octopusTalk1, 1);
+                audioSource.PlayOneShot(octopusTalk2, 1);
 
                 yield return new WaitForSeconds(1);
 
@@ -262,6 +262,7 @@ public class Octopus : MonoBehaviour
 
                 // i becomes 7, which ends this coroutine's range. The next press starts
                 // ConversationDone, and only once cream reaches 5.
+                CurrentlyTalking = true;
                 i ++;
                 buttonPrompt.SetActive(false);
                 buttonPromptKeyboard.SetActive(false);
@@ -271,6 +272,8 @@ public class Octopus : MonoBehaviour
                 Debug.Log(i);
 
                 yield return new WaitForSeconds(1);
+
+                CurrentlyTalking = false;
 
             }
 

@@ -33,7 +33,7 @@ public class PlatformAppera : MonoBehaviour
     void OnTriggerEnter(Collider other)
     {
         // Once the state is saved as 1, later belly-flops here are ignored.
-        if (other.CompareTag("Player") && KittyAnimator.GetBool("BellyFlop") && levelStateManager.GetState(state) == 0)
+        if (other.CompareTag("Player") && KittyAnimator.GetBool("BellyFlop") && (levelStateManager == null || levelStateManager.GetState(state) == 0))
         {
             StartCoroutine(Appear());
         }
@@ -49,7 +49,7 @@ public class PlatformAppera : MonoBehaviour
         Box.SetActive(true);
 
         // De state opslaan
-        levelStateManager.SetState(state);
+        if (levelStateManager != null) levelStateManager.SetState(state);
 
         yield return new WaitForSeconds(afterAniTime);
         cameraOne.SetActive(true);

@@ -2,8 +2,8 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// A five-step dialogue advanced with Y or joystick button 3 inside the trigger. There is no
-/// talking flag, so a press during a pause starts another coroutine.
+/// A five-step dialogue advanced with Y or joystick button 3 inside the trigger. The talking flag
+/// keeps a press during a pause from starting another coroutine.
 /// </summary>
 public class Seagull : MonoBehaviour
 {
@@ -25,13 +25,14 @@ public class Seagull : MonoBehaviour
     /// to 6, after which presses do nothing.
     /// </summary>
     int i = 1;       
+    private bool CurrentlyTalking;
 
     void Update()
     {    
         // Every frame, the AudioSource on this object replaces the inspector value.
         audioSource = GetComponent<AudioSource>();
 
-        if (playerInRange && i <= 5)
+        if (playerInRange && i <= 5 && !CurrentlyTalking)
         {
 
             if (Input.GetKeyDown(KeyCode.Y) || Input.GetKeyDown(KeyCode.JoystickButton3))
@@ -96,6 +97,7 @@ public class Seagull : MonoBehaviour
 
     IEnumerator Conversation()
     {
+        CurrentlyTalking = true;
 
         // Starts in the frame of the press. Each later check follows a one-second wait, so
         // normally only the block matching i fires per press.
@@ -193,7 +195,7 @@ public class Seagull : MonoBehaviour
 
         }
 
-
+        CurrentlyTalking = false;
 
 
     }

@@ -257,8 +257,9 @@ public class TreeShrew : MonoBehaviour
                 CurrentlyTalking = true;
                 dialogBox7.SetActive(false);
                 // i reaches 9, which closes the first conversation. The second waits on the chilli
-                // count.
+                // count and a new press: the wait keeps this press from starting it at once.
                 i += 1;
+                yield return new WaitForSeconds(1f);
                 CurrentlyTalking = false;
             }
 

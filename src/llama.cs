@@ -95,7 +95,7 @@ public class llama : MonoBehaviour
                 CurrentlyTalking = true;
                 dialogBox2.SetActive(false);
                 dialogBox3.SetActive(true);
-                audioSource.PlayOneShot(leilaTalk1, 1f);
+                audioSource.PlayOneShot(leilaTalk2, 1f);
                 yield return new WaitForSeconds(1f);
                 i++;
                 CurrentlyTalking = false;

@@ -10,13 +10,16 @@ public class mouseTrap : MonoBehaviour
     public AudioClip trap;
 
     /// <summary>
-    /// Any collider triggers this, with no tag check. One without Health makes the call throw
-    /// before the sound plays.
+    /// Any collider triggers this, with no tag check. One without Health, such as a crate, takes
+    /// no damage but still springs the trap.
     /// </summary>
     void OnTriggerEnter(Collider C)
     {
         int damageAmt = damage;
-        C.GetComponent<Health>().Damage(damageAmt);
+        if (C.GetComponent<Health>() != null)
+        {
+            C.GetComponent<Health>().Damage(damageAmt);
+        }
 
         audioSource.PlayOneShot(trap, 1f);
         StartCoroutine("destroyObject");

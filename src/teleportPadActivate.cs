@@ -47,6 +47,8 @@ public class teleportPadActivate : MonoBehaviour
     {
         if (x == 0)
         {
+            // Set first so re-entering during the cutscene doesn't start it again.
+            x = 1;
             CurrentPad.GetComponent<MeshRenderer>().material = Activated;
             OtherPad.GetComponent<MeshRenderer>().material = Activated;
             audioSource.PlayOneShot(PadActivate, 1f);
@@ -58,7 +60,6 @@ public class teleportPadActivate : MonoBehaviour
             cameraOne.SetActive(true);
 
             teleportPadActive = 1;
-            x = 1;
 
             // Saved last, after the 2.5 second camera cutscene. Skipped when no LevelStateManager
             // exists.

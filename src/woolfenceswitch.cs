@@ -39,6 +39,8 @@ public class WoolFenceSwitch : MonoBehaviour
 
     IEnumerator OpenFence()
     {
+        // Set first so a second flop during the five-second cutaway doesn't start it again.
+        x = 1;
         cameraTwo.SetActive(true);
         cameraOne.SetActive(false);
         audioSource.PlayOneShot(WellDone, 1f);
@@ -53,6 +55,5 @@ public class WoolFenceSwitch : MonoBehaviour
         yield return new WaitForSeconds(5);
         cameraOne.SetActive(true);
         cameraTwo.SetActive(false);
-        x = 1;
     }
 }

@@ -77,6 +77,11 @@ namespace UnityEngine
             foreach (Coroutine c in routines) if (c.owner.gameObject == (object)go) c.done = true;
         }
 
+        internal static void StopCoroutines(MonoBehaviour mb)
+        {
+            foreach (Coroutine c in routines) if (c.owner == (object)mb) c.done = true;
+        }
+
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (!owner.gameObject.activeSelf)
@@ -129,7 +134,7 @@ namespace UnityEngine
             if (c is MonoBehaviour mb)
             {
                 if (mb.awoken) Send(mb, "OnDestroy");
-                foreach (Coroutine r in routines) if (r.owner == (object)mb) r.done = true;
+                StopCoroutines(mb);
                 behaviours.Remove(mb);
             }
             c.destroyed = true;

@@ -118,6 +118,8 @@ namespace UnityEngine
         {
             if (routine != null) routine.done = true;
         }
+
+        public void StopAllCoroutines() => Engine.StopCoroutines(this);
     }
 
     [AttributeUsage(AttributeTargets.Field)]

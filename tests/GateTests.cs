@@ -6,12 +6,13 @@ using Xunit;
 // Jobs 6, 7 and 8: doors gated on counts, belly-flop switches, step-on gates and set pieces.
 public class GateTests : GameTest
 {
-    static T Build<T>(string scene, Action<T> wire = null) where T : Component
+    static T Build<T>(string scene, Action<T> wire = null, bool managers = true) where T : Component
     {
         T built = null;
         Scene(scene, () =>
         {
-            Core(); Player();
+            if (managers) Core(); else Audio("Sound Handler");
+            Player();
             built = Wired<T>("Switch");
             built.GetType().GetField("KittyAnimator")?.SetValue(built, Kitty.GetComponent<Animator>());
             wire?.Invoke(built);
@@ -178,6 +179,14 @@ public class GateTests : GameTest
         Assert.Equal(1, LSM.GetState(state));
 
         Assert.True(open(Build<T>("Beach World", wire)), typeof(T).Name);
+
+        // A scene with no LevelStateManager still works the switch, unsaved.
+        Host.Reset();
+        button = Build<T>("Beach World", wire, managers: false);
+        Kitty.GetComponent<Animator>().SetBool("BellyFlop", true);
+        Touch(Kitty, button.gameObject);
+        Host.Run(6f);
+        Assert.True(open(button), typeof(T).Name + " without a LevelStateManager");
     }
 
     [Fact]

@@ -54,6 +54,7 @@ public class PlayerTests : GameTest
         {
             Core(); Player();
             Wired<mouseTrap>("Trap").damage = 3;
+            Wired<mouseTrap>("Crate Trap");
             boatResetifDead boats = Wired<boatResetifDead>("Boats");
             boats.healthScript = Kitty.GetComponent<Health>();
             foreach (GameObject b in new[] { boats.realBoat, boats.fakeBoatFirst, boats.fakeBoatWoolIsland, boats.fakeBoatKeyIsland, boats.fakeBoatSecretIsland })
@@ -65,12 +66,16 @@ public class PlayerTests : GameTest
         Touch(trap, Kitty);
         Assert.Equal((0, true), (KittyHealth.currentHealth, KittyHealth.GameOver));
         Assert.Single(trap.GetComponent<mouseTrap>().audioSource.playedOneShots);
+        // A crate has no Health, and springs the trap all the same.
+        GameObject crateTrap = GameObject.Find("Crate Trap");
+        Touch(crateTrap, Thing("Crate", "Crate"));
+        Assert.Single(crateTrap.GetComponent<mouseTrap>().audioSource.playedOneShots);
         GameObject boat = GameObject.Find("fakeBoatFirst");
         boat.transform.position = Vector3.zero;
         Host.Frame();
         Assert.Equal(new Vector3(5, 0, 5), boat.transform.position);
         Host.Run(1f);
-        Assert.Null(GameObject.Find("Trap"));
+        Assert.Null(GameObject.Find("Trap") ?? GameObject.Find("Crate Trap"));
 
         Host.Run(1.5f);
         Assert.Equal("Beach World", SceneManager.GetActiveScene().name);

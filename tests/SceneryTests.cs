@@ -82,6 +82,16 @@ public class SceneryTests : GameTest
         Host.Frame();
         Assert.InRange((cam.transform.position - Kitty.transform.position).magnitude, 9.99f, 10.01f);
         Assert.InRange(cam.transform.eulerAngles.y, 89.9f, 90.1f);
+
+        // A brief swing leaves the follow camera at that angle, not orbiting.
+        Host.SetAxis("Horizontal", 1);
+        Host.Frame();
+        Host.SetAxis("Horizontal", 0);
+        Host.Run(2f);
+        Vector3 swung = follow.transform.position - Kitty.transform.position;
+        Assert.True((swung - Quaternion.AngleAxis(5, Vector3.up) * follow.offset).magnitude < 0.01f);
+        Host.Run(1f);
+        Assert.True((follow.transform.position - Kitty.transform.position - swung).magnitude < 0.01f);
     }
 
     [Fact]
@@ -255,8 +265,16 @@ public class SceneryTests : GameTest
         Assert.Equal(t, away.transform.position.x, 3);
         Assert.Equal("RainbowRoomWoolMove", ((Animator)Get(wool, "YarnBallStart")).playedState);
 
+        // The last enter or exit decides, a second after it.
         Touch(Kitty, culling.gameObject);
         Host.TriggerExit(Kitty, culling.gameObject);
+        Host.Run(1f);
+        Assert.False(culling.Room.activeSelf);
+        Touch(Kitty, culling.gameObject);
+        Host.Run(1f);
+        Assert.True(culling.Room.activeSelf);
+        Host.TriggerExit(Kitty, culling.gameObject);
+        Touch(Kitty, culling.gameObject);
         Host.Run(1f);
         Assert.True(culling.Room.activeSelf);
         Host.TriggerExit(Kitty, culling.gameObject);

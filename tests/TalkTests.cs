@@ -94,6 +94,25 @@ public class TalkTests : GameTest
     }
 
     [Fact]
+    public void APressDuringASeagullStepIsIgnoredAndTheLlamaSaysEachLine()
+    {
+        Seagull gull = Npc<Seagull>();
+        Host.TriggerEnter(Kitty, gull.gameObject);
+        Say(KeyCode.Y, 0.5f);
+        Say(KeyCode.Y, 0.6f);
+        Say(KeyCode.Y);
+        Say(KeyCode.Y);
+        Assert.True(gull.dialogBox3.activeSelf && !gull.dialogBox4.activeSelf);
+        Assert.Equal(new[] { gull.leilaTalk1, gull.seagullTalk1, gull.leilaTalk2 }, gull.audioSource.playedOneShots);
+
+        Host.Reset();
+        llama llama = Npc<llama>();
+        Host.TriggerEnter(Kitty, llama.gameObject);
+        Presses(3);
+        Assert.Equal(new[] { llama.leilaTalk1, llama.NPCTalk1, llama.leilaTalk2 }, llama.audioSource.playedOneShots);
+    }
+
+    [Fact]
     public void EveryConversationShowsItsBoxesInTurn()
     {
         Talk<penguin>(); Talk<Penguin>(); Talk<PenguinSmall>(); Talk<blobMan>(); Talk<beardedVulture>();

@@ -1,4 +1,3 @@
-// Make sure this is at the top of your script, along with your other using statements
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine;
@@ -10,7 +9,7 @@ using UnityEngine;
 /// </summary>
 public class gamemanager : MonoBehaviour
 {
-    // --- 1. GLOBAL ACCESS POINT ---
+    // --- GLOBAL ACCESS POINT ---
     public static gamemanager Instance;
 
     public string hubReturnPoint;
@@ -73,35 +72,35 @@ public class gamemanager : MonoBehaviour
     // Total
     public int TYarn;
 
-    // Current 1 cat data
+    // Current cat data
     public int currentCat;
     public Text catText;
 
-    // Current 2 coin data
+    // Current coin data
     public int currentCoin;
     public Text coinText;
 
-    // Current 3 cream data
+    // Current cream data
     public int currentCream;
     public Text creamText;
 
-    // Current 4 bone data
+    // Current bone data
     public int currentBone;
     public Text boneText;
 
-    // Current 5 chilli data
+    // Current chilli data
     public int currentChilli;
     public Text chilliText;
 
-    // Current 6 algae data
+    // Current algae data
     public int currentAlgae;
     public Text algaeText;
 
-    // Current 7 bowl data
+    // Current bowl data
     public int currentBowl;
     public Text bowlText;
 
-    // Current 8 key data
+    // Current key data
     public int currentKey;
     public Text keyText;
 
@@ -145,7 +144,7 @@ public class gamemanager : MonoBehaviour
     // Total Sparkly
     public int TSparkly;
 
-    // --- CURRENT SECRET COUNTS (Kept separate!) ---
+    // --- CURRENT SECRET COUNTS ---
     public int currentSecret1;
     public int currentSecret2;
     public int currentSecret3;
@@ -211,7 +210,7 @@ public class gamemanager : MonoBehaviour
     // This function runs automatically every time a new scene starts
     private void OnSceneLoaded(Scene scene, LoadSceneMode mode)
     {
-        // 1. Try to find the current scene's UI elements in the brand new scene
+        // Try to find the current scene's UI elements in the brand new scene
         Text fishText = GameObject.Find("Fish Text")?.GetComponent<Text>();
         // Find only returns active objects with an exact name. A missing or inactive label becomes
         // null through ?., and every write below skips it.
@@ -229,12 +228,12 @@ public class gamemanager : MonoBehaviour
         keyText = GameObject.Find("Key Text")?.GetComponent<Text>();
         eggText = GameObject.Find("Egg Text")?.GetComponent<Text>();
 
-        // 2. Synchronize all the world, hub and boss variables to point to the newly found text
+        // Synchronize all the world, hub and boss variables to point to the newly found text
         W1fishText = fishText; W2fishText = fishText; W3fishText = fishText; W4fishText = fishText; W5fishText = fishText;
         W1yarnText = yarnText; W2yarnText = yarnText; W3yarnText = yarnText; W4yarnText = yarnText; W5yarnText = yarnText; HyarnText = yarnText; ByarnText = yarnText;
         W1sparklyText = sparklyText; W2sparklyText = sparklyText; W3sparklyText = sparklyText; W4sparklyText = sparklyText; W5sparklyText = sparklyText; HsparklyText = sparklyText;
 
-        // 3. Instantly update the new scene's text to show the current save data!
+        // Instantly update the new scene's text to show the current save data!
         if (catText != null) catText.text = currentCat.ToString();
         if (coinText != null) coinText.text = currentCoin.ToString();
         if (creamText != null) creamText.text = currentCream.ToString();
@@ -245,7 +244,6 @@ public class gamemanager : MonoBehaviour
         if (keyText != null) keyText.text = currentKey.ToString();
         if (eggText != null) eggText.text = currentEgg.ToString();
 
-        // --- UPDATED SCENE NAMES ---
         if (fishText != null)
         {
             // Scene names must match the build's scene names exactly. Any other scene, including

@@ -26,9 +26,8 @@ public class CameraFollowTest : MonoBehaviour {
         // The step scales with frame time. With smoothing 5 at 60 fps, t is about 0.08, so the
         // camera closes 8% of the remaining gap each frame. It eases from the unswung position, so
         // the swing below is applied once and does not add up frame after frame.
-        Vector3 lerpedPosition = Vector3.Lerp(followPosition, targetPosition, smoothing * Time.deltaTime);
-        followPosition = lerpedPosition;
-        transform.position = lerpedPosition;
+        followPosition = Vector3.Lerp(followPosition, targetPosition, smoothing * Time.deltaTime);
+        transform.position = followPosition;
 
         // Looks at the target
         transform.LookAt(target);

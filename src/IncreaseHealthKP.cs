@@ -42,9 +42,7 @@ public class IncreaseHealthKP : MonoBehaviour
             Player.GetComponent<Health>().healthMax++;
 			Player.GetComponent<Health>().Heal(9);
 
-			gamemanager _gamemanager = FindObjectOfType<gamemanager>();
-
-			_gamemanager.AddBowl(1);
+			FindObjectOfType<gamemanager>().AddBowl(1);
 
 			// The object stays active so the End coroutine can finish and hide the dialog box. The
 			// once flag alone blocks repeat pickups, because the collider stays enabled.

@@ -15,10 +15,9 @@ public class mouseTrap : MonoBehaviour
     /// </summary>
     void OnTriggerEnter(Collider C)
     {
-        int damageAmt = damage;
         if (C.GetComponent<Health>() != null)
         {
-            C.GetComponent<Health>().Damage(damageAmt);
+            C.GetComponent<Health>().Damage(damage);
         }
 
         audioSource.PlayOneShot(trap, 1f);

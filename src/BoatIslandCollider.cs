@@ -18,9 +18,10 @@ public class BoatIslandCollider : MonoBehaviour
     public GameObject teleportTargetPlayer;
     public GameObject Player;
     /// <summary>
-    /// x is 1 while a Boat-tagged collider is inside and gm.onBoat was 1 when it entered.
+    /// boatDocked is 1 while a Boat-tagged collider is inside and gm.onBoat was 1 when it
+    /// entered.
     /// </summary>
-    private int x;
+    private int boatDocked;
     public GameObject cameraOne;
     public GameObject cameraTwo;
     public gamemanager gm;
@@ -33,7 +34,7 @@ public class BoatIslandCollider : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (x == 1)
+        if (boatDocked == 1)
         {
             if (Input.GetKeyDown(KeyCode.JoystickButton4) || Input.GetKeyDown(KeyCode.T)){
                 StartCoroutine(leaveBoat());
@@ -47,7 +48,7 @@ public class BoatIslandCollider : MonoBehaviour
         // prompt.
         if (other.CompareTag("Boat") && gm.onBoat == 1){
             buttonPrompt.SetActive(true);
-            x = 1;
+            boatDocked = 1;
         }    
     }
 
@@ -56,7 +57,7 @@ public class BoatIslandCollider : MonoBehaviour
         if (other.CompareTag("Boat"))
         {
             buttonPrompt.SetActive(false);
-            x = 0;
+            boatDocked = 0;
         }
     }
 

@@ -15,7 +15,7 @@ public class EnemySwitch : MonoBehaviour
     private AudioListener cameraOneAudioLis;
     private AudioListener cameraTwoAudioLis;
 
-    private int x;
+    private int doorOpened;
 
     // --- state-terug ---
     public LevelStateManager.LevelState state;
@@ -28,15 +28,15 @@ public class EnemySwitch : MonoBehaviour
         if (levelStateManager != null && levelStateManager.GetState(state) == 1)
         {
             IceDoor.SetBool("Open", true);
-            // Already opened in saved state, so x = 1 keeps the trigger from replaying the
-            // cutaway.
-            x = 1;
+            // Already opened in saved state, so doorOpened = 1 keeps the trigger from replaying
+            // the cutaway.
+            doorOpened = 1;
         }
     }
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.CompareTag("Enemy") && x == 0)
+        if (other.CompareTag("Enemy") && doorOpened == 0)
         {
             StartCoroutine(OpenIceDoor());
         }
@@ -45,7 +45,7 @@ public class EnemySwitch : MonoBehaviour
     IEnumerator OpenIceDoor()
     {
         // Set first so a second enemy entering during the five-second cutaway doesn't restart it.
-        x = 1;
+        doorOpened = 1;
         cameraTwo.SetActive(true);
         cameraOne.SetActive(false);
         audioSource.PlayOneShot(WellDone, 1.0f);

@@ -22,12 +22,12 @@ public class GateBoolOpenTimed : MonoBehaviour
     /// Set to 1 while the player-triggered opening runs, so another player entry does not restart
     /// it.
     /// </summary>
-    private int x;
+    private int playerOpening;
 
     private void OnTriggerEnter(Collider collision)
     {
         //player arg
-        if (collision.gameObject.CompareTag("Player") && usingCrate == false && x == 0)
+        if (collision.gameObject.CompareTag("Player") && usingCrate == false && playerOpening == 0)
         {
             StartCoroutine(OpenPlayer());
         }
@@ -40,7 +40,7 @@ public class GateBoolOpenTimed : MonoBehaviour
 
     private IEnumerator OpenPlayer()
     {
-        x = 1;
+        playerOpening = 1;
         cameraOne.SetActive(false);
         cameraTwo.SetActive(true);
         GateAni.SetBool("IsOpen", true);
@@ -59,7 +59,7 @@ public class GateBoolOpenTimed : MonoBehaviour
             GateAni.SetBool("IsOpen", false);
         }
 
-        x = 0;
+        playerOpening = 0;
     }
 
     private IEnumerator OpenCrate()

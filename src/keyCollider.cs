@@ -11,7 +11,7 @@ public class keyCollider : MonoBehaviour
     /// <summary>
     /// Number of the next lock to open: 1 to 3, and 4 once all three are done.
     /// </summary>
-    int x = 1;
+    int nextLock = 1;
     public GameObject cameraOne;
     public GameObject cameraTwo;
     public AudioClip sfx;
@@ -26,18 +26,18 @@ public class keyCollider : MonoBehaviour
     void Update()
     {
         // Checked every frame. If the key count reaches 3 in one frame, all three openings start
-        // in that same frame, because each coroutine raises x before its first yield.
-        if (gm.currentKey >= 1 && x == 1)
+        // in that same frame, because each coroutine raises nextLock before its first yield.
+        if (gm.currentKey >= 1 && nextLock == 1)
         {
             StartCoroutine(Open1());
         }
 
-        if (gm.currentKey >= 2 && x == 2)
+        if (gm.currentKey >= 2 && nextLock == 2)
         {
             StartCoroutine(Open2());
         }
 
-        if (gm.currentKey >= 3 && x == 3)
+        if (gm.currentKey >= 3 && nextLock == 3)
         {
             StartCoroutine(Open3());
         }
@@ -45,7 +45,7 @@ public class keyCollider : MonoBehaviour
     IEnumerator Open1()
     {
         // Raised before the first wait so the next frame does not start this opening again.
-        x++;
+        nextLock++;
         yield return new WaitForSeconds(1f);
         cameraOne.SetActive(false);
         cameraTwo.SetActive(true);
@@ -61,7 +61,7 @@ public class keyCollider : MonoBehaviour
 
     IEnumerator Open2()
     {
-        x++;
+        nextLock++;
         yield return new WaitForSeconds(1f);
         cameraOne.SetActive(false);
         cameraTwo.SetActive(true);
@@ -76,7 +76,7 @@ public class keyCollider : MonoBehaviour
 
     IEnumerator Open3()
     {
-        x++;
+        nextLock++;
         yield return new WaitForSeconds(1f);
         cameraOne.SetActive(false);
         cameraTwo.SetActive(true);

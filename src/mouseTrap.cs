@@ -13,11 +13,11 @@ public class mouseTrap : MonoBehaviour
     /// Any collider triggers this, with no tag check. One without Health, such as a crate, takes
     /// no damage but still springs the trap.
     /// </summary>
-    void OnTriggerEnter(Collider C)
+    void OnTriggerEnter(Collider other)
     {
-        if (C.GetComponent<Health>() != null)
+        if (other.GetComponent<Health>() != null)
         {
-            C.GetComponent<Health>().Damage(damage);
+            other.GetComponent<Health>().Damage(damage);
         }
 
         audioSource.PlayOneShot(trap, 1f);

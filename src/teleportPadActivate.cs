@@ -12,7 +12,7 @@ public class teleportPadActivate : MonoBehaviour
     /// <summary>
     /// 0 until this pad is activated. At 1, Activate does nothing.
     /// </summary>
-    int x;
+    int activated;
     public int teleportPadActive;
     public GameObject cameraOne;
     public GameObject cameraTwo;
@@ -31,7 +31,7 @@ public class teleportPadActivate : MonoBehaviour
             OtherPad.GetComponent<MeshRenderer>().material = Activated;
 
             teleportPadActive = 1;
-            x = 1;
+            activated = 1;
         }
     }
 
@@ -45,10 +45,10 @@ public class teleportPadActivate : MonoBehaviour
 
     IEnumerator Activate()
     {
-        if (x == 0)
+        if (activated == 0)
         {
             // Set first so re-entering during the cutscene doesn't start it again.
-            x = 1;
+            activated = 1;
             CurrentPad.GetComponent<MeshRenderer>().material = Activated;
             OtherPad.GetComponent<MeshRenderer>().material = Activated;
             audioSource.PlayOneShot(PadActivate, 1f);

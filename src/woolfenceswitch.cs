@@ -12,7 +12,7 @@ public class WoolFenceSwitch : MonoBehaviour
     /// <summary>
     /// This is 0 while the switch is usable and 1 once the fence is open.
     /// </summary>
-    int x;
+    int fenceOpened;
     public Animator KittyAnimator;
     public LevelStateManager.LevelState state;
 
@@ -25,13 +25,13 @@ public class WoolFenceSwitch : MonoBehaviour
         if (levelStateManager != null && levelStateManager.GetState(state) == 1)
         {
             Fence.SetBool("Open", true);
-            x = 1;
+            fenceOpened = 1;
         }
     }
 
     private void OnTriggerEnter(Collider other)
     {
-        if (other.CompareTag("Player") && KittyAnimator.GetBool("BellyFlop") && x == 0)
+        if (other.CompareTag("Player") && KittyAnimator.GetBool("BellyFlop") && fenceOpened == 0)
         {
             StartCoroutine(OpenFence());
         }
@@ -40,7 +40,7 @@ public class WoolFenceSwitch : MonoBehaviour
     IEnumerator OpenFence()
     {
         // Set first so a second flop during the five-second cutaway doesn't start it again.
-        x = 1;
+        fenceOpened = 1;
         cameraTwo.SetActive(true);
         cameraOne.SetActive(false);
         audioSource.PlayOneShot(WellDone, 1f);

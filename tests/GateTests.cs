@@ -3,7 +3,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Jobs 6, 7 and 8: doors gated on counts, belly-flop switches, step-on gates and set pieces.
+// Doors gated on counts, belly-flop switches, step-on gates and set pieces.
 public class GateTests : GameTest
 {
     static T Build<T>(string scene, Action<T> wire = null, bool managers = true) where T : Component

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 3: collectible pickups.
+// Collectible pickups.
 public class PickupTests : GameTest
 {
     static GameObject Pickup<T>(string scene) where T : MonoBehaviour

@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 4, 5 and 19, and the belly flop of job 7: Health and Movement on the Player.
+// Bowls, hurt and game over, movement and the belly flop: Health and Movement on the Player.
 public class PlayerTests : GameTest
 {
     static Health KittyHealth => Kitty.GetComponent<Health>();

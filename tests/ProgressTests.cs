@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 1, gamemanager the progress store, and job 2, LevelStateManager's puzzle flags.
+// gamemanager the progress store, and LevelStateManager's puzzle flags.
 public class ProgressTests : GameTest
 {
     static string Shown(string label) => GameObject.Find(label).GetComponent<Text>().text;

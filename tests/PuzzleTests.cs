@@ -2,7 +2,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Jobs 9, 10 and 11: tent switches, fuses, teleport pads and the enemy switch.
+// Tent switches, fuses, teleport pads and the enemy switch.
 public class PuzzleTests : GameTest
 {
     static allSwitchesPressed Tent()

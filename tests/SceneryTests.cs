@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Audio;
 using Xunit;
 
-// Job 17, cameras; 18, enemies; the rest of 19, player movement; 20, sound; 21, scenery.
+// Cameras, enemies, the rest of player movement, sound and scenery.
 public class SceneryTests : GameTest
 {
     static void Level(System.Action build = null)

@@ -6,7 +6,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Job 12: conversations, and job 13: conversations that give or unlock.
+// Conversations, and conversations that give or unlock.
 public class TalkTests : GameTest
 {
     static T Npc<T>(string scene = "Hub", Action<T> wire = null) where T : MonoBehaviour

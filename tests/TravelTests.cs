@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Job 14, level travel; job 15, the car; job 16, the boat.
+// Level travel, the car and the boat.
 public class TravelTests : GameTest
 {
     static string ActiveScene => SceneManager.GetActiveScene().name;
